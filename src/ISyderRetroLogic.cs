@@ -1,0 +1,7 @@
+namespace SyderRetro {
+	/// <summary>
+	/// Marks the game-logic parts.
+	/// </summary>
+	public interface ISyderRetroLogic {
+	}
+}
