@@ -51,6 +51,10 @@ namespace SyderRetro.Tests {
 			foreach(string frame in frames) Program.Frame(frame);
 		}
 
+		protected static void Wait(int frames){
+			for(int i = 0; i < frames; i++) Program.Frame("");
+		}
+
 		/// <summary>From the main menu to the game with the named ship.</summary>
 		protected static void StartLevel(string ship){
 			StartGame("", "GoToOptions", "GoToShipSelection", "ChangePlayerShip " + ship, "StartGame");
