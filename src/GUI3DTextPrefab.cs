@@ -122,8 +122,7 @@ namespace SyderRetro
 		
 		public static GUI3DTextPrefab2D TextMiddleRight2D(float x, float y, float size , string msg)
 		{
-			// Despite the name, this uses the centre-left prefab.
-			return TextBase2D(x, y , size, msg , "DefaultTextCenterLeft2D");
+			return TextBase2D(x, y , size, msg , "DefaultTextCenterRight2D");
 			
 		} 
 		

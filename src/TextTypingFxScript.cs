@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace SyderRetro
+{
+	/// <summary>
+	/// The typing effect of a 3D text.
+	/// </summary>
+	public class TextTypingFxScript : MonoBehaviour
+	{
+	}
+}
