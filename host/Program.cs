@@ -37,27 +37,28 @@ public static class Program {
 	// with the rest as arguments, as a button of the scene would be.
 	public static void Frame(string line){
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		string word = words.Length > 0 ? words[0] : null;
 		SyderRetroLogicState before = SyderRetroGame.current.logic.currentState;
-		KeyCode key = KeyCode.Escape;
-		bool pressed = words.Length > 0 && ((Enum.TryParse(words[0], out key) && Enum.IsDefined(key)) || words[0] == "Back");
-		if(pressed && words[0] == "Back")
-		{
-			Input.buttonsDown.Add("Back");
-		}
-		else if(pressed)
+		KeyCode key;
+		bool isKey = Enum.TryParse(word, out key) && Enum.IsDefined(key);
+		if(isKey)
 		{
 			Input.keysDown.Add(key);
+		}
+		if(word == "Back")
+		{
+			Input.buttonsDown.Add(word);
 		}
 		Time.deltaTime = 0.1f;
 		CallOnEveryBehaviour("Update");
 		Input.ClearFrame();
-		if(words.Length > 0 && !pressed)
+		if(word != null && !isKey && word != "Back")
 		{
 			SyderRetroLogicState state = SyderRetroGame.current.logic.currentState;
-			MethodInfo method = state.GetType().GetMethods().FirstOrDefault(m => m.Name == words[0] && m.GetParameters().Length == words.Length - 1 && m.GetParameters().All(p => p.ParameterType == typeof(string)));
+			MethodInfo method = state.GetType().GetMethods().FirstOrDefault(m => m.Name == word && m.GetParameters().Length == words.Length - 1 && m.GetParameters().All(p => p.ParameterType == typeof(string)));
 			if(method == null)
 			{
-				Console.WriteLine(state.GetType().Name + " has no method " + words[0]);
+				Console.WriteLine(state.GetType().Name + " has no method " + word);
 			}
 			else
 			{
