@@ -36,9 +36,8 @@ namespace UnityEngine {
 		// The player log is standard error; the registered callback gets every message too.
 		static void Write(object message, LogType type){
 			string text = message == null ? "Null" : message.ToString();
-			string stackTrace = Environment.StackTrace;
 			Console.Error.WriteLine(text);
-			if(Application.logCallback != null) Application.logCallback(text, stackTrace, type);
+			if(Application.logCallback != null) Application.logCallback(text, Environment.StackTrace, type);
 		}
 	}
 
