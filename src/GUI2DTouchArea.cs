@@ -9,7 +9,7 @@ namespace SyderRetro
 	public class GUI2DTouchArea {
 		public delegate void AreaEvent();
 		protected Rect _rectangle;
-		protected System.Int32 _touchUniqueID;
+		protected System.Int32 _touchUniqueID = -1;
 		
 		public GUI2DTouchArea(Rect rectangle)
 		{
@@ -96,7 +96,7 @@ namespace SyderRetro
 			// The mouse button index shares the field with finger ids, so a touch and a mouse
 			// button with the same number are treated as one input.
 			_touchUniqueID = mouseButton;
-			Down (Input.mousePosition);
+			Down (GUI2DTouchAreaManager.FixInputPosition(Input.mousePosition));
 		}
 		
 		public virtual void MouseDownOut (int mouseButton)
@@ -110,6 +110,10 @@ namespace SyderRetro
 			{
 				_touchUniqueID = -1;
 				Up (GUI2DTouchAreaManager.FixInputPosition(Input.mousePosition));
+				if (OnUp != null)
+				{
+					OnUp();
+				}
 			}
 		}
 		

@@ -81,11 +81,10 @@ namespace SyderRetro
 						area.TouchStayOrMoved(t);
 					}
 					
-					// Canceled touches are not passed on, so an area held by a canceled finger
-					// stays held until that id next ends.
-					if (t.phase == TouchPhase.Ended)
+					// A canceled touch releases its area as one ended outside, with no OnUp.
+					if (t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled)
 					{
-						if (contained)
+						if (contained && t.phase == TouchPhase.Ended)
 						{
 							area.TouchUpIn(t);
 						}

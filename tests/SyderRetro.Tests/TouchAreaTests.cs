@@ -32,8 +32,10 @@ namespace SyderRetro.Tests {
 		[Fact]
 		public void AreaIsNotTakenOrRaisedWithoutItsFinger(){
 			GUI2DTouchArea area = Area();
+			// A new area holds no finger, so finger 0 ending over it is no click.
+			Touch(0, 50, 550, TouchPhase.Ended);
 			Touch(1, 50, 50, TouchPhase.Began);
-			Assert.Equal(0, area.inputID);
+			Assert.Equal(-1, area.inputID);
 			Touch(1, 50, 550, TouchPhase.Began);
 			Touch(1, 50, 50, TouchPhase.Ended);
 			Assert.Equal(-1, area.inputID);
@@ -45,13 +47,18 @@ namespace SyderRetro.Tests {
 		}
 
 		[Fact]
-		public void MouseButtonHoldsTheAreaUntilItsOwnUp(){
+		public void MouseButtonHoldsTheAreaUntilItsOwnUpAndClicksInside(){
 			GUI2DTouchArea area = Area();
+			area.MouseUpIn(0);
 			area.MouseDownIn(1);
 			area.MouseUpIn(0);
 			Assert.Equal(1, area.inputID);
 			area.MouseUpOut(1);
 			Assert.Equal(-1, area.inputID);
+			Assert.Equal(0, ups);
+			area.MouseDownIn(0);
+			area.MouseUpIn(0);
+			Assert.Equal(1, ups);
 			area.Destroy();
 		}
 	}
