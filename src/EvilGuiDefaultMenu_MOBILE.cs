@@ -78,23 +78,22 @@ namespace SyderRetro
 				// is removed here by its own name.
 				EvilGui.instance().destroyGui("MainMenuGuiTicker");
 			}
-			this._guiName = _guiName;
 			int buttonSize = Screen.height / 8;
 			int space = buttonSize / 8;
 			int cursorY = 0;
 			
 			Texture2D textureLogo = ResourcesManager.Self.LoadGUITexture("syderarcadelogo");
-			int logoheight = (buttonSize*2) - space;
+			int logoHeight = (buttonSize*2) - space;
 			// Width keeps the texture's aspect ratio at the chosen height. A 4:1 logo at 254 high
 			// comes out 1016 wide.
-			int logoWidth = Mathf.RoundToInt(logoheight * ((float)textureLogo.width / (float)textureLogo.height));
+			int logoWidth = Mathf.RoundToInt(logoHeight * ((float)textureLogo.width / textureLogo.height));
 			
 			cursorY+=space;
 			
-			EvilGuiImage logo = EvilGuiImage.create(_guiName + ".logo", textureLogo, 0 , cursorY , logoWidth , logoheight , null , EvilGuiComponent.Align.Top , EvilGuiComponent.Align.Middle);
+			EvilGuiImage logo = EvilGuiImage.create(_guiName + ".logo", textureLogo, 0 , cursorY , logoWidth , logoHeight , null , EvilGuiComponent.Align.Top , EvilGuiComponent.Align.Middle);
 			logo.Update();
 			
-			cursorY += logoheight;
+			cursorY += logoHeight;
 			
 			cursorY+=space;
 			
@@ -113,7 +112,7 @@ namespace SyderRetro
 			// at the top of each button.
 			cursorY+=buttonSize-space;
 			
-			int posButt1 = 0;
+			int columnOffset = 0;
 			// Button width is 43% of the screen width, held between 230 and 900 pixels.
 			int fullWidth = Mathf.Clamp(Mathf.RoundToInt(Screen.width * 0.43f) ,230,900);
 			int[] buttonPosition = new int[2];
@@ -123,9 +122,9 @@ namespace SyderRetro
 			if (this.buttonList.Count > 4)
 			{
 				this.columns = 2;
-				posButt1 = fullWidth / 2;
-				buttonPosition[0] = posButt1;
-				buttonPosition[1] = -posButt1;
+				columnOffset = fullWidth / 2;
+				buttonPosition[0] = columnOffset;
+				buttonPosition[1] = -columnOffset;
 			}
 			
 			//In this point all buttons appear in mobile
@@ -182,81 +181,81 @@ namespace SyderRetro
 		{
 			// Dots are replaced in the component name, presumably because dots separate the
 			// gui-name path, as in "MainMenuGuiTicker.Ticker".
-			EvilGuiButton temp = EvilGuiButton.create(_guiName + "." + buttonLogic.title.Replace(".", "_") , 
-			                                          buttonLogic.title , 
-			                                          startx , 
-			                                          starty + space , 
-			                                          width , 
-			                                          size - space);
+			EvilGuiButton button = EvilGuiButton.create(_guiName + "." + buttonLogic.title.Replace(".", "_") , 
+			                                            buttonLogic.title , 
+			                                            startx , 
+			                                            starty + space , 
+			                                            width , 
+			                                            size - space);
 			if (!buttonLogic.locked)
 			{
-				temp.setSkin("ButtonSimpleMenuMobile");
+				button.setSkin("ButtonSimpleMenuMobile");
 			}
 			else
 			{
-				temp.setSkin("ButtonSimpleMenuMobileLocked");
+				button.setSkin("ButtonSimpleMenuMobileLocked");
 			}
-			temp.horizontalAlign = EvilGuiComponent.Align.Middle;
-			temp.verticalAlign = EvilGuiComponent.Align.Top;
-			temp.tagString = buttonLogic.tagString;
-			temp.labelScript.setFontSize(Mathf.RoundToInt((size - space) * 0.35f));
+			button.horizontalAlign = EvilGuiComponent.Align.Middle;
+			button.verticalAlign = EvilGuiComponent.Align.Top;
+			button.tagString = buttonLogic.tagString;
+			button.labelScript.setFontSize(Mathf.RoundToInt((size - space) * 0.35f));
 			// Raising the label's zorder keeps the text above the detail images, which are
 			// parented to the same button.
-			temp.labelScript.zorder += 2;
-			temp.labelScript.Update();
-			temp.registerDelegate("onMouseUp" , buttonLogic.onMouseUp);
+			button.labelScript.zorder += 2;
+			button.labelScript.Update();
+			button.registerDelegate("onMouseUp" , buttonLogic.onMouseUp);
 			
 			
 			//details
-			Texture2D textRight = ResourcesManager.Self.LoadGUITexture("mobile_buttons_detail_r");
+			Texture2D textureRight = ResourcesManager.Self.LoadGUITexture("mobile_buttons_detail_r");
 			
-			Texture2D textLeft = ResourcesManager.Self.LoadGUITexture("mobile_buttons_detail_l");
+			Texture2D textureLeft = ResourcesManager.Self.LoadGUITexture("mobile_buttons_detail_l");
 			
-			Texture2D textMiddle = ResourcesManager.Self.LoadGUITexture("mobile_buttons_detail_m");
+			Texture2D textureMiddle = ResourcesManager.Self.LoadGUITexture("mobile_buttons_detail_m");
 			
-			int H = temp.h;
+			int H = button.h;
 			// Detail width comes from the right texture's aspect ratio at the button height. The
 			// same W is used for all three textures.
-			int W = Mathf.RoundToInt(H * ((float)textRight.width / (float)textRight.height));
+			int W = Mathf.RoundToInt(H * ((float)textureRight.width / textureRight.height));
 			
 			if (pos == 2 || pos == 0)
 			{
-				EvilGuiImage rightImage = EvilGuiImage.create(this._guiName + "." + buttonLogic.title.Replace(".", "_") + "_right" ,
-				                                              textRight , 
-				                                              -W/2,
-				                                              0,
-				                                              W ,
-				                                              H ,
-				                                              temp , 
-				                                              EvilGuiComponent.Align.Middle , 
-				                                              EvilGuiComponent.Align.Right);
+				EvilGuiImage.create(this._guiName + "." + buttonLogic.title.Replace(".", "_") + "_right" ,
+				                    textureRight , 
+				                    -W/2,
+				                    0,
+				                    W ,
+				                    H ,
+				                    button , 
+				                    EvilGuiComponent.Align.Middle , 
+				                    EvilGuiComponent.Align.Right);
 			}
 			
 			
 			if ( pos == 1)
 			{
-				EvilGuiImage rightImage = EvilGuiImage.create(this._guiName + "." + buttonLogic.title.Replace(".", "_") + "_right" ,
-				                                              textMiddle , 
-				                                              -W/2,
-				                                              0,
-				                                              W ,
-				                                              H ,
-				                                              temp , 
-				                                              EvilGuiComponent.Align.Middle , 
-				                                              EvilGuiComponent.Align.Right);
+				EvilGuiImage.create(this._guiName + "." + buttonLogic.title.Replace(".", "_") + "_right" ,
+				                    textureMiddle , 
+				                    -W/2,
+				                    0,
+				                    W ,
+				                    H ,
+				                    button , 
+				                    EvilGuiComponent.Align.Middle , 
+				                    EvilGuiComponent.Align.Right);
 			}
 			
 			if ( pos == 1 || pos == 0)
 			{
-				EvilGuiImage rightImage = EvilGuiImage.create(this._guiName + "." + buttonLogic.title.Replace(".", "_") + "_left" ,
-				                                              textLeft , 
-				                                              -W/2,
-				                                              0,
-				                                              W ,
-				                                              H ,
-				                                              temp , 
-				                                              EvilGuiComponent.Align.Middle , 
-				                                              EvilGuiComponent.Align.Left);
+				EvilGuiImage.create(this._guiName + "." + buttonLogic.title.Replace(".", "_") + "_left" ,
+				                    textureLeft , 
+				                    -W/2,
+				                    0,
+				                    W ,
+				                    H ,
+				                    button , 
+				                    EvilGuiComponent.Align.Middle , 
+				                    EvilGuiComponent.Align.Left);
 			}
 			
 			
@@ -271,7 +270,7 @@ namespace SyderRetro
 				                                            0 ,
 				                                            Mathf.RoundToInt(H*0.9f) ,
 				                                            Mathf.RoundToInt(H*0.9f) ,
-				                                            temp ,
+				                                            button ,
 				                                            EvilGuiComponent.Align.Middle , 
 				                                            EvilGuiComponent.Align.Middle );
 				// zorder 10 keeps the lock icon above the label, which is at the panel's zorder +
@@ -279,11 +278,11 @@ namespace SyderRetro
 				lockIcon.zorder = 10;
 			}
 			
-				temp.Update();
+				button.Update();
 			//Add easing for entering
-			temp.appear(1f,0.3f+(0.2f*index));
+			button.appear(1f,0.3f+(0.2f*index));
 				
-			return temp;
+			return button;
 		}
 		
 		public override void Destroy()
@@ -346,7 +345,7 @@ namespace SyderRetro
 				
 				// Slides the panel's x from the right screen edge in to box_size over one second.
 				// The ticker only starts once that ends, so it measures the final position.
-				Easing.easeFloat(((float)Screen.width) , (float)box_size , 1f , EasingType.InOutCubic)
+				Easing.easeFloat(Screen.width , box_size , 1f , EasingType.InOutCubic)
 				.setOnEasingProgressFloat (delegate (Easing es , float val) { 
 					// The panel may be destroyed mid-slide, for example when the menu is left,
 					// hence the null check on every frame.
