@@ -9,7 +9,7 @@ namespace SyderRetro
 	public class GUI2DTouchArea {
 		public delegate void AreaEvent();
 		protected Rect _rectangle;
-		protected System.Int32 _touchUniqueID = -1;
+		protected int _touchUniqueID = -1;
 		
 		public GUI2DTouchArea(Rect rectangle)
 		{
