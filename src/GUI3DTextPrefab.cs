@@ -66,7 +66,7 @@ namespace SyderRetro
 			
 			// Centred horizontally, one twentieth of the screen height from the top. yOffset moves
 			// it up.
-			title.Set2DPosition(new Vector2((float)(Screen.width/2) , (float)Screen.height/20f - yOffset)); 
+			title.Set2DPosition(new Vector2(Screen.width/2 , Screen.height/20f - yOffset)); 
 			title.GameObject.transform.localScale = GetFontSize (6f);
 			title.Initialize();
 			title.GameObject.AddComponent<TextTypingFxScript>();
@@ -319,7 +319,7 @@ namespace SyderRetro
 			// The 0.1 s linear ease does nothing but delay the slide.
 			Easing.easeFloat(0f , 1f , 0.1f , EasingType.Linear).setOnEasingComplete (delegate ()
 			{
-				Easing.easeFloat(((float)xpos) , 0f , 0.5f , EasingType.InOutQuintic)
+				Easing.easeFloat(xpos , 0f , 0.5f , EasingType.InOutQuintic)
 				.setOnEasingProgressFloat (delegate (Easing es , float val) { 
 					// The window may be destroyed before or during the slide, hence the null
 					// check.

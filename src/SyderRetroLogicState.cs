@@ -50,8 +50,7 @@ namespace SyderRetro
 		public SyderRetroLogicState Change(System.Type stateClass){
 			// Unlike the other overload, the manager builds the instance here and the change
 			// happens before the previous state is linked.
-			z4g0Lib.States.IState result = this.StateManager.Change(stateClass);
-			SyderRetroLogicState logicResult = (SyderRetroLogicState)result;
+			SyderRetroLogicState logicResult = (SyderRetroLogicState)this.StateManager.Change(stateClass);
 			if(logicResult._previousState == null)
 			{
 				logicResult._previousState = GetPreviousState();

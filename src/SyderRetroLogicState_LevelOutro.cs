@@ -42,7 +42,7 @@ namespace SyderRetro{
 			
 			SyderRetroStats.Self.DumpLevelStatsToMatchStatsAdding();
 
-			var em = (z4g0Lib.Events.IEventManager)ApplicationManager.Services.Get<z4g0Lib.Events.IEventManager>() as EventManager;
+			var em = ApplicationManager.Services.Get<IEventManager>() as EventManager;
 			// All registered events are cleared so handlers from the level do not survive into the
 			// outro.
 			em.Clear();
